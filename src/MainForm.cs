@@ -88,8 +88,8 @@ namespace msxdisk
             c = input[8];
             d = input[11];
             e = input[10];
-            l = input[13];
-            h = input[12];
+            l = input[12];
+            h = input[13];
         }
 
         private void MainForm_Shown(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -118,6 +119,15 @@ namespace msxdisk.Tests
             return Ui(() => Control<ListView>("lstLog").Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text).ToArray());
         }
 
+        /// <summary>
+        /// Makes a file read-only even for root (the tests run as root in CI), where chattr can.
+        /// </summary>
+        public void ReadOnly(string path)
+        {
+            File.SetAttributes(path, FileAttributes.ReadOnly);
+            Process.Start(new ProcessStartInfo("chattr", "+i " + path) { UseShellExecute = false }).WaitForExit();
+        }
+
         public void Dispose()
         {
             if (Form != null && ui.IsAlive)
@@ -129,8 +139,16 @@ namespace msxdisk.Tests
             {
                 Msx.Close();
             }
+            // The program ends its worker with its process; here the worker stays, so its port is
+            // closed to keep it from spinning on a hung-up pty.
+            var port = (SerialPort)typeof(MainForm).GetField("rs232", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            if (port != null)
+            {
+                port.Close();
+            }
             socat.Kill();
             Environment.CurrentDirectory = home;
+            Process.Start(new ProcessStartInfo("chattr", "-R -i " + Dir) { UseShellExecute = false }).WaitForExit();
             try
             {
                 Directory.Delete(Dir, true);
