@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
@@ -25,6 +26,7 @@ namespace msxdisk.Tests
         private readonly Thread ui;
         private readonly Process socat;
         private readonly string home = Environment.CurrentDirectory;
+        private readonly List<string> readOnly = new List<string>();
 
         public Session(bool open = true)
         {
@@ -125,7 +127,13 @@ namespace msxdisk.Tests
         public void ReadOnly(string path)
         {
             File.SetAttributes(path, FileAttributes.ReadOnly);
-            Process.Start(new ProcessStartInfo("chattr", "+i " + path) { UseShellExecute = false }).WaitForExit();
+            Chattr("+i", path);
+            readOnly.Add(path);
+        }
+
+        private static void Chattr(string flag, string path)
+        {
+            Process.Start(new ProcessStartInfo("chattr", flag + " " + path) { UseShellExecute = false }).WaitForExit();
         }
 
         public void Dispose()
@@ -148,7 +156,7 @@ namespace msxdisk.Tests
             }
             socat.Kill();
             Environment.CurrentDirectory = home;
-            Process.Start(new ProcessStartInfo("chattr", "-R -i " + Dir) { UseShellExecute = false }).WaitForExit();
+            readOnly.ForEach(path => Chattr("-i", path));
             try
             {
                 Directory.Delete(Dir, true);
