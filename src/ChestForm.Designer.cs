@@ -412,7 +412,6 @@ namespace msxdisk {
             // 
             // btnMount
             // 
-            this.btnMount.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnMount.Enabled = false;
             this.btnMount.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnMount.Image = ((System.Drawing.Image)(resources.GetObject("btnMount.Image")));

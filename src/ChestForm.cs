@@ -175,9 +175,11 @@ namespace msxdisk {
       }
     }
     void btnMount_Click(object sender, System.EventArgs e) {
-      // Mount's DialogResult is OK, so this click also closes the form. The caller reads
-      // SelectedItem afterwards.
+      // The item is taken before DialogResult OK closes the form (Mono closes a modal form as
+      // soon as DialogResult is set, and closing clears the list). The caller reads SelectedItem
+      // afterwards.
       this.SelectedItem = (Item)this.lstChest.SelectedItems[0].Tag;
+      this.DialogResult = DialogResult.OK;
     }
     void btnNew_Click(object sender, System.EventArgs e) {
       this.ofd.FileName = "";

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -23,7 +24,20 @@ namespace msxdisk.Tests
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "msxdisk-" + Guid.NewGuid().ToString("N"));
         public MainForm Form;
         public SerialPort Msx;
-        private readonly Thread ui;
+        private readonly ManualResetEventSlim ended = new ManualResetEventSlim();
+
+        /// <summary>
+        /// One STA thread runs every session's MainForm, as the program has one UI thread: Mono
+        /// posts BackgroundWorker completions to the thread that first made a control.
+        /// </summary>
+        private static readonly BlockingCollection<Action> runs = new BlockingCollection<Action>();
+
+        static Session()
+        {
+            var ui = new Thread(() => { foreach (var run in runs.GetConsumingEnumerable()) run(); }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
         private readonly Process socat;
         private readonly string home = Environment.CurrentDirectory;
         private readonly List<string> readOnly = new List<string>();
@@ -31,6 +45,9 @@ namespace msxdisk.Tests
         public Session(bool open = true)
         {
             Directory.CreateDirectory(Path.Combine(Dir, "CHEST"));
+            // Mono's file dialog falls back to the Desktop folder when the folder it remembers (an
+            // earlier session's) is gone, and refuses to open a file when there is none.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             foreach (var file in new[] { "BLANK.DSK", "DISK.ROM", "ROMLDR.CAS", "CASLDR.CAS", "PSGOUT.CAS", Path.Combine("CHEST", "_.CSV") })
             {
@@ -39,9 +56,7 @@ namespace msxdisk.Tests
             Environment.CurrentDirectory = Dir;
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=pc pty,raw,echo=0,link=msx") { UseShellExecute = false, WorkingDirectory = Dir });
             Until(() => File.Exists("pc") && File.Exists("msx"));
-            ui = new Thread(() => { Form = new MainForm(); Application.Run(Form); });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
+            runs.Add(() => { Form = new MainForm(); Application.Run(Form); ended.Set(); });
             Until(() => Form != null && Form.IsHandleCreated);
             if (open)
             {
@@ -54,12 +69,16 @@ namespace msxdisk.Tests
 
         public bool Closed(int ms)
         {
-            return ui.Join(ms);
+            return ended.Wait(ms);
         }
 
         public T Control<T>(params string[] path) where T : Control
         {
-            Control control = Form;
+            return Child<T>(Form, path);
+        }
+
+        public static T Child<T>(Control control, params string[] path) where T : Control
+        {
             foreach (var name in path)
             {
                 control = control.Controls[name];
@@ -70,6 +89,33 @@ namespace msxdisk.Tests
         public void Ui(Action action)
         {
             Form.Invoke(action);
+        }
+
+        /// <summary>Starts an action that shows a modal dialog, without waiting for it.</summary>
+        public void Post(Action action)
+        {
+            Form.BeginInvoke(action);
+        }
+
+        /// <summary>Answers the open file dialog with a path.</summary>
+        public void OpenFile(string path)
+        {
+            var dlg = Find<Form>(f => f.GetType().Name == "DialogForm");
+            Ui(() => dlg.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
+            Post(() => dlg.AcceptButton.PerformClick());
+            Until(() => !Ui(() => dlg.Visible) || Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")));
+            Assert.False(Ui(() => dlg.Visible), "the file dialog said: " + (dlg.Visible ? Answer("OK") : ""));
+        }
+
+        /// <summary>Answers the open message box with one of its buttons, and returns its text.</summary>
+        public string Answer(string button)
+        {
+            var box = Find<Form>(f => f.GetType().Name == "MessageBoxForm");
+            return Ui(() =>
+            {
+                box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+                return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            });
         }
 
         public T Ui<T>(Func<T> func)
@@ -138,10 +184,10 @@ namespace msxdisk.Tests
 
         public void Dispose()
         {
-            if (Form != null && ui.IsAlive)
+            // The topmost window first, one at a time, as a user closes them.
+            for (int i = 0; i < 20 && !ended.Wait(500); i++)
             {
-                Ui(() => { foreach (var form in Application.OpenForms.Cast<Form>().ToArray()) form.Close(); });
-                ui.Join(10000);
+                Ui(() => Application.OpenForms.Cast<Form>().Last(f => f.Visible).Close());
             }
             if (Msx != null)
             {
