@@ -15,7 +15,7 @@ namespace msxdisk.Tests
             + "DSK,disk.dsk,\"Disk, Vol 1\",1986,Beta Soft,,\"first line\r\nsecond \"\"line\"\"\"\r\n"
             + "CAS,tape.cas,Tape Title,1987,Acme,,\r\n";
 
-        static ChestForm Open(Session program, bool again = false)
+        internal static ChestForm Open(Session program, bool again = false)
         {
             for (int i = 0; i < 3 && !again; i++)
             {
@@ -41,7 +41,7 @@ namespace msxdisk.Tests
             Idle(program, chest);
         }
 
-        static void Search(Session program, ChestForm chest, string combo, string text, string button = "btnSearchApply")
+        internal static void Search(Session program, ChestForm chest, string combo, string text, string button = "btnSearchApply")
         {
             program.Ui(() => Session.Child<ComboBox>(chest, "pnlSearch", combo).Text = text);
             Click(program, chest, "pnlSearch", button);
@@ -52,7 +52,7 @@ namespace msxdisk.Tests
             return program.Ui(() => chest.lstChest.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
         }
 
-        static void Select(Session program, ChestForm chest, string title)
+        internal static void Select(Session program, ChestForm chest, string title)
         {
             program.Ui(() => chest.lstChest.Items.Cast<ListViewItem>().First(i => i.Text == title).Selected = true);
         }
