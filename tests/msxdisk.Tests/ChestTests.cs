@@ -17,10 +17,13 @@ namespace msxdisk.Tests
 
         internal static ChestForm Open(Session program, bool again = false)
         {
-            for (int i = 0; i < 3 && !again; i++)
+            if (!again)
             {
                 File.WriteAllText(Path.Combine("CHEST", "_.CSV"), csv);
-                File.WriteAllText(Path.Combine("CHEST", new[] { "game.rom", "disk.dsk", "tape.cas" }[i]), "image");
+                foreach (var file in new[] { "game.rom", "disk.dsk", "tape.cas" })
+                {
+                    File.WriteAllText(Path.Combine("CHEST", file), "image");
+                }
             }
             program.Post(() => program.Control<ToolStrip>("toolbar").Items["btnChest"].PerformClick());
             var chest = program.Find<ChestForm>();
