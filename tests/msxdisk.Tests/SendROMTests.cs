@@ -42,6 +42,9 @@ namespace msxdisk.Tests
                 var rom = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
                 File.WriteAllBytes(Path.Combine("CHEST", "game.rom"), rom);
                 WaitForRom(program);
+                // Frame 3 closed the Chest; its button's handler ends, clearing the wait cursor,
+                // before a user could press it again.
+                Session.Until(() => !program.Ui(() => program.Form.UseWaitCursor));
                 ChestTests.Open(program, again: true);
                 ChestTests.Search(program, chest, "cmbSearchTitle", "Space");
                 ChestTests.Select(program, chest, "Space Game");

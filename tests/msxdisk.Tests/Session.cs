@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
@@ -41,6 +42,7 @@ namespace msxdisk.Tests
         private readonly Process socat;
         private readonly string home = Environment.CurrentDirectory;
         private readonly List<string> readOnly = new List<string>();
+        private BackgroundWorker worker;
 
         public Session(bool open = true)
         {
@@ -62,6 +64,10 @@ namespace msxdisk.Tests
             {
                 var dlg = Find<PortForm>();
                 Ui(() => { dlg.cmbPort.Text = Path.Combine(Dir, "pc"); dlg.AcceptButton.PerformClick(); });
+                // Mono leaves a closed dialog's modal loop a little later, and may first run posted
+                // work inside it: the session starts once the worker reads, as a user would wait.
+                worker = (BackgroundWorker)typeof(MainForm).GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+                Until(() => Ui(() => worker.IsBusy));
                 Msx = new SerialPort(Path.Combine(Dir, "msx"), 57600) { ReadTimeout = 20000 };
                 Msx.Open();
             }
@@ -88,7 +94,7 @@ namespace msxdisk.Tests
 
         public void Ui(Action action)
         {
-            Form.Invoke(action);
+            Ui(() => { action(); return 0; });
         }
 
         /// <summary>Starts an action that shows a modal dialog, without waiting for it.</summary>
@@ -118,9 +124,16 @@ namespace msxdisk.Tests
             });
         }
 
+        /// <summary>Runs on the UI thread, and fails rather than waits for ever when it is stuck.</summary>
         public T Ui<T>(Func<T> func)
         {
-            return (T)Form.Invoke(func);
+            if (!Form.InvokeRequired)
+            {
+                return func();
+            }
+            var call = Form.BeginInvoke(func);
+            Assert.True(call.AsyncWaitHandle.WaitOne(20000), "the UI thread is stuck");
+            return (T)Form.EndInvoke(call);
         }
 
         /// <summary>Waits for an open form of type T that passes the check.</summary>
@@ -187,7 +200,20 @@ namespace msxdisk.Tests
             // The topmost window first, one at a time, as a user closes them.
             for (int i = 0; i < 20 && !ended.Wait(500); i++)
             {
-                Ui(() => Application.OpenForms.Cast<Form>().Last(f => f.Visible).Close());
+                var top = Ui(() => Application.OpenForms.Cast<Form>().Last(f => f.Visible));
+                if (top == Form && worker != null)
+                {
+                    // The worker would read on for ever, and a port closed under a read lets it
+                    // read another file that takes the number. The program's own rule ends it: a
+                    // DSKIO for a drive past B: throws out of the worker.
+                    Frame(1, 1, a: 2);
+                    for (int t = 0; t < 250 && Ui(() => worker.IsBusy); t++)
+                    {
+                        Thread.Sleep(20);
+                    }
+                    worker = null;
+                }
+                Ui(() => top.Close());
             }
             if (Msx != null)
             {
@@ -201,8 +227,9 @@ namespace msxdisk.Tests
                 port.Close();
             }
             socat.Kill();
-            Environment.CurrentDirectory = home;
+            // The paths are relative to the session's folder.
             readOnly.ForEach(path => Chattr("-i", path));
+            Environment.CurrentDirectory = home;
             try
             {
                 Directory.Delete(Dir, true);
