@@ -60,6 +60,14 @@ namespace msxdisk.Tests
             program.Ui(() => chest.lstChest.Items.Cast<ListViewItem>().First(i => i.Text == title).Selected = true);
         }
 
+        /// <summary>Makes a file in the working folder and picks it with New's file dialog.</summary>
+        static void New(Session program, ChestForm chest, string file, string text)
+        {
+            File.WriteAllText(file, text);
+            program.Post(() => Session.Child<Button>(chest, "btnNew").PerformClick());
+            program.OpenFile(Path.GetFullPath(file));
+        }
+
         static void Details(Session program, ChestForm chest, string title, string year)
         {
             program.Ui(() =>
@@ -120,9 +128,7 @@ namespace msxdisk.Tests
             using (var program = new Session())
             {
                 var chest = Open(program);
-                File.WriteAllText("game.rom", "another game");
-                program.Post(() => Session.Child<Button>(chest, "btnNew").PerformClick());
-                program.OpenFile(Path.GetFullPath("game.rom"));
+                New(program, chest, "game.rom", "another game");
                 Session.Until(() => program.Ui(() => Session.Child<Button>(chest, "btnSave").Enabled));
                 Assert.Equal("another game", File.ReadAllText(Path.Combine("CHEST", "game (2).rom")));
                 Details(program, chest, "Second, Game", "1990");
@@ -153,9 +159,7 @@ namespace msxdisk.Tests
             using (var program = new Session())
             {
                 var chest = Open(program);
-                File.WriteAllText("extra.cas", "extra");
-                program.Post(() => Session.Child<Button>(chest, "btnNew").PerformClick());
-                program.OpenFile(Path.GetFullPath("extra.cas"));
+                New(program, chest, "extra.cas", "extra");
                 Session.Until(() => File.Exists(Path.Combine("CHEST", "extra.cas")) && program.Ui(() => Session.Child<Button>(chest, "btnCancel").Enabled));
                 Click(program, chest, "btnCancel");
                 Assert.False(File.Exists(Path.Combine("CHEST", "extra.cas")));

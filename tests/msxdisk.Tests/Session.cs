@@ -219,8 +219,8 @@ namespace msxdisk.Tests
             {
                 Msx.Close();
             }
-            // The program ends its worker with its process; here the worker stays, so its port is
-            // closed to keep it from spinning on a hung-up pty.
+            // The program's port closes with its process; here it is closed by hand. The worker has
+            // ended above, unless a failed test left it elsewhere.
             var port = (SerialPort)typeof(MainForm).GetField("rs232", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
             if (port != null)
             {
