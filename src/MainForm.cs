@@ -642,9 +642,11 @@ namespace msxdisk
         {
             this.UseWaitCursor = true;
             // Recorded so CloseDialog can shut the chest if the host asks for a ROM while it is
-            // open.
+            // open, and cleared once it has closed, as ShowDialog(Form) does.
             activeForm = frmChest;
-            if (frmChest.ShowDialog(this) == DialogResult.OK)
+            DialogResult result = frmChest.ShowDialog(this);
+            activeForm = null;
+            if (result == DialogResult.OK)
             {
                 ChestForm.Item item = frmChest.SelectedItem;
                 switch(item.type)

@@ -33,17 +33,25 @@ namespace msxdisk.Tests
             }
         }
 
-        [Fact]
-        public void RomMountedFromTheChestIsSentWhileTheMsxWaits()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RomMountedFromTheChestIsSentWhileTheMsxWaits(bool closedFirst)
         {
             using (var program = new Session())
             {
                 var chest = ChestTests.Open(program);
+                if (closedFirst)
+                {
+                    // As Escape in the list does: the MSX then asks while the Chest is hidden.
+                    program.Ui(() => chest.Close());
+                    Session.Until(() => !program.Ui(() => program.Form.UseWaitCursor));
+                }
                 var rom = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
                 File.WriteAllBytes(Path.Combine("CHEST", "game.rom"), rom);
                 WaitForRom(program);
-                // Frame 3 closed the Chest; its button's handler ends, clearing the wait cursor,
-                // before a user could press it again.
+                // Frame 3 or the user closed the Chest; its button's handler ends, clearing the
+                // wait cursor, before a user could press it again.
                 Session.Until(() => !program.Ui(() => program.Form.UseWaitCursor));
                 ChestTests.Open(program, again: true);
                 ChestTests.Search(program, chest, "cmbSearchTitle", "Space");
