@@ -102,7 +102,7 @@ namespace msxdisk
             // pos can run up to 8 bytes past the end of the image when its length is not a
             // multiple of 8, so it is clamped before the byte count is taken.
             var read = (pos > cas.Length ? cas.Length : pos) - start;
-            if (read == 0) return false; //== starting at end of tape
+            if (read <= 0) return false; //<= starting at or past end of tape
 
             Array.Copy(cas, start, frame, 0, read);
             // A short final frame is padded with 0x1a, so callers always get frameSize bytes.

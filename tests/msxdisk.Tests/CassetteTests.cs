@@ -152,14 +152,15 @@ namespace msxdisk.Tests
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             var path = Path.Combine(dir, "z80.cas");
-            var file = header.Concat(z80).Concat(new byte[] { 0x42 }).ToArray();
+            var file = header.Concat(z80).Concat(new byte[] { 0x42, 0x43 }).ToArray();
             File.WriteAllBytes(path, file);
 
             var cassette = new Cassette(path);
             var frame = new byte[64];
             Assert.True(cassette.tapion());
             Assert.True(cassette.tapin(frame));
-            Assert.Equal(new byte[] { 0xdb, 0xa8, 0xf5, 0xe6, 0xfc, 0x00, 0x00, 0x42 }.Concat(Enumerable.Repeat((byte)0x1a, 56)), frame);
+            Assert.Equal(new byte[] { 0xdb, 0xa8, 0xf5, 0xe6, 0xfc, 0x00, 0x00, 0x42, 0x43 }.Concat(Enumerable.Repeat((byte)0x1a, 55)), frame);
+            // 17 bytes, not a multiple of 8: the read above left pos past the end of the image.
             Assert.False(cassette.tapin(frame));
             cassette.close();
             Assert.Equal(file, File.ReadAllBytes(path));
