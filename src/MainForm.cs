@@ -641,12 +641,9 @@ namespace msxdisk
         private void btnChest_Click(object sender, EventArgs e)
         {
             this.UseWaitCursor = true;
-            // Recorded so CloseDialog can shut the chest if the host asks for a ROM while it is
-            // open, and cleared once it has closed, as ShowDialog(Form) does.
-            activeForm = frmChest;
-            DialogResult result = frmChest.ShowDialog(this);
-            activeForm = null;
-            if (result == DialogResult.OK)
+            // ShowDialog(Form) records the chest so CloseDialog can shut it if the host asks for a
+            // ROM while it is open.
+            if (this.ShowDialog(frmChest) == DialogResult.OK)
             {
                 ChestForm.Item item = frmChest.SelectedItem;
                 switch(item.type)
