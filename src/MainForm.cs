@@ -641,6 +641,8 @@ namespace msxdisk
         private void btnChest_Click(object sender, EventArgs e)
         {
             this.UseWaitCursor = true;
+            // The chest is reused, and Mono's ShowDialog keeps the OK of an earlier Mount.
+            frmChest.DialogResult = DialogResult.None;
             // ShowDialog(Form) records the chest so CloseDialog can shut it if the host asks for a
             // ROM while it is open.
             if (this.ShowDialog(frmChest) == DialogResult.OK)

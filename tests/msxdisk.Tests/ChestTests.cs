@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -189,20 +190,32 @@ namespace msxdisk.Tests
             using (var program = new Session())
             {
                 var chest = Open(program);
-                foreach (var title in new[] { "Tape Title", "Disk, Vol 1", "Space Game" })
+                foreach (var title in new[] { "Space Game", "Tape Title", "Disk, Vol 1" })
                 {
-                    Search(program, chest, "cmbSearchTitle", "");
-                    Select(program, chest, title);
-                    program.Ui(() => Session.Child<Button>(chest, "btnMount").PerformClick());
-                    Session.Until(() => !program.Ui(() => chest.Visible));
                     if (title != "Space Game")
                     {
                         Open(program, again: true);
                     }
+                    Search(program, chest, "cmbSearchTitle", "");
+                    Select(program, chest, title);
+                    program.Ui(() => Session.Child<Button>(chest, "btnMount").PerformClick());
+                    Session.Until(() => !program.Ui(() => chest.Visible));
+                    if (title == "Space Game")
+                    {
+                        Assert.Equal("MSX is not waiting for ROM.", program.Answer("OK"));
+                    }
                 }
-                Assert.Equal("MSX is not waiting for ROM.", program.Answer("OK"));
+                Func<string> diskA = () => program.Ui(() => program.Control<TextBox>("DiskDriveA", "panel1", "txtDisk").Text);
                 Assert.Equal("tape.cas", program.Ui(() => program.Control<TextBox>("TapeDrive", "panel1", "txtCAS").Text));
-                Assert.Equal("disk.dsk", program.Ui(() => program.Control<TextBox>("DiskDriveA", "panel1", "txtDisk").Text));
+                Assert.Equal("disk.dsk", diskA());
+
+                // Closing the reused Chest without Mount leaves A: with the disk put there since.
+                File.WriteAllText("other.dsk", "image");
+                program.Ui(() => program.Control<DiskDrive>("DiskDriveA").SetDisk("other.dsk"));
+                Open(program, again: true);
+                program.Ui(() => chest.Close());
+                Session.Until(() => !program.Ui(() => program.Form.UseWaitCursor));
+                Assert.Equal("other.dsk", diskA());
             }
         }
 
