@@ -59,8 +59,9 @@ namespace msxdisk
                                 // On a mismatch the scan goes back by the number of bytes already
                                 // matched, so they are looked at again as a possible start of the
                                 // phrase. With ix = 2 at i = 5, i becomes 3 and the loop's i++
-                                // goes on at 4.
-                                i -= ix;
+                                // goes on at 4. Bytes matched in an earlier read are gone from
+                                // buffer, so it goes back no further than this read's first byte.
+                                i = Math.Max(i - ix, -1);
                                 ix = 0;
                                 continue;
                             }
