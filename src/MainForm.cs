@@ -406,13 +406,14 @@ namespace msxdisk
                                     }
                                     else
                                     {
+                                        FileStream file = null;
                                         try
                                         {
                                             // Formatting copies BLANK.DSK from the working
                                             // directory over the image. The image is cut to zero
                                             // length first, so it ends up as long as the blank
                                             // file.
-                                            FileStream file = new FileStream("BLANK.DSK", FileMode.Open, FileAccess.Read);
+                                            file = new FileStream("BLANK.DSK", FileMode.Open, FileAccess.Read);
                                             drive.Seek(0);
                                             drive.Truncate();
                                             // Steps through the file in 512-byte blocks. If the
@@ -434,6 +435,7 @@ namespace msxdisk
                                         }
                                         catch
                                         {
+                                            if (file != null) file.Close();
                                             ret[1] = 2;
                                             ret[0] = 1;
                                             ret[3] = 0;
