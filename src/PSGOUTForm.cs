@@ -126,10 +126,11 @@ namespace msxdisk
 
         private void capture_DataAvailable(object sender, WaveInEventArgs e)
         {
-            // An empty callback resets the queue and the speed statistics.
+            // An empty callback resets the queue and the speed statistics. The queue is shared with
+            // the sender thread, so each change to it is made under its lock.
             if (e.BytesRecorded == 0)
             {
-                q.Clear();
+                lock (q) q.Clear();
                 buffersPlayed = 0;
                 sumSpeed = 0.0f;
                 avgQLength = 0.0f;
@@ -154,7 +155,7 @@ namespace msxdisk
 
                     if (j == buffer.Length)
                     {
-                        q.Enqueue(buffer);
+                        lock (q) q.Enqueue(buffer);
 
                         buffer = new byte[bufferLength];
                         j = 0;
@@ -199,14 +200,23 @@ namespace msxdisk
                     sumSpeed = 0.0f;
                     avgQLength = 0.0f;
 
-                    while (q.Count > buffers)
+                    lock (q)
                     {
-                        q.Dequeue();
+                        while (q.Count > buffers)
+                        {
+                            q.Dequeue();
+                        }
                     }
                     continue;
                 }
 
-                var packet = q.Dequeue();
+                byte[] packet;
+                lock (q)
+                {
+                    // An empty callback may have cleared the queue since it was counted above.
+                    if (q.Count == 0) continue;
+                    packet = q.Dequeue();
+                }
                 int maxDiff = 0;
 
                 for (int i = 0; i < bufferLength; ++i)
