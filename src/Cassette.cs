@@ -200,7 +200,9 @@ namespace msxdisk
         }
         public void close()
         {
-            fsCAS.Close(); //keep fsOut open
+            // A recording still open is committed to the image before it is closed.
+            if (fsOut != null) tapoof();
+            fsCAS.Close();
 
         }
     }
