@@ -346,13 +346,13 @@ namespace msxdisk
             }
         }
 
-        private delegate void SetVolumnCallback(float volume);
+        private delegate void SetVolumeCallback(float volume);
 
         private void SetVolume(float volume)
         {
             if (lblVolume.InvokeRequired)
             {
-                var d = new SetVolumnCallback(SetVolume);
+                var d = new SetVolumeCallback(SetVolume);
                 Invoke(d, new object[] { volume });
             }
             else
