@@ -41,7 +41,7 @@ namespace msxdisk
         /// </summary>
         private float[] ieee = new float[65536];
         private byte[] buffer = new byte[bufferLength];
-        private byte[] buffer_ = new byte[bufferLength];
+        private byte[] commands = new byte[bufferLength];
         private byte[] state = new byte[3];
         private float blockSize;
         private int curBlockSize = 0;
@@ -300,13 +300,13 @@ namespace msxdisk
 
                     // Command byte: top bits 11, channel index bit-reversed in bits 4-5, level
                     // bit-reversed in bits 0-3.
-                    buffer_[i] = (byte)(0xc0 | (inv2[a] << 4) | inv4[b]);
+                    commands[i] = (byte)(0xc0 | (inv2[a] << 4) | inv4[b]);
                     state[a] = (byte)b;
                 }
 
                 Level(maxDiff);
 
-                rs232.Write(buffer_, 0, buffer_.Length);
+                rs232.Write(commands, 0, commands.Length);
                 ++buffersPlayed;
 
                 // Sums q.Count/10, giving the mean queue length over each group of ten packets.
