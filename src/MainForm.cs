@@ -133,7 +133,7 @@ namespace msxdisk
         {
             byte[] ret = new byte[4];
             byte[] buf = new byte[512];
-            byte[] cas = new byte[64];
+            byte[] cas = new byte[Cassette.frameSize];
 
             while (true)
             {
@@ -516,7 +516,7 @@ namespace msxdisk
                                     Thread.Sleep(sleep);
                                     rs232.Write(ret, 0, 2);
                                     Thread.Sleep(sleep);
-                                    rs232.Write(cas, 0, 64);
+                                    rs232.Write(cas, 0, Cassette.frameSize);
                                 }
                                 else
                                 {
@@ -571,9 +571,9 @@ namespace msxdisk
                                     // The OK reply has to go out before the host sends its 64-byte
                                     // block, so the read comes after the write.
                                     int l1 = 0;
-                                    while(l1 < 64)
+                                    while(l1 < Cassette.frameSize)
                                     {
-                                        l1 += rs232.Read(cas, l1, 64 - l1);
+                                        l1 += rs232.Read(cas, l1, Cassette.frameSize - l1);
                                     }
                                     TapeDrive.TAPOUT(cas);
                                 }

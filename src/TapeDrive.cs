@@ -10,7 +10,7 @@ namespace msxdisk
     {
         private Cassette cas = null;
         private object lockCAS = new object();
-        private byte[] cas_frame = new byte[64];
+        private byte[] cas_frame = new byte[Cassette.frameSize];
         private int status;
 
         public TapeDrive()
